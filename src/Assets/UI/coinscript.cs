@@ -1,0 +1,33 @@
+using UnityEngine;
+
+[System.Serializable]
+public class coinscript : MonoBehaviour {
+
+	public GameObject coin;
+	public AudioClip coinSound;
+	public AudioSource aud;
+	public GameObject square;
+
+	// Use this for initialization
+	public virtual void Start () {
+		
+	}
+	
+	// Update is called once per frame
+	public virtual void Update () {
+		
+	}
+
+	public virtual void OnTriggerEnter2D(Collider2D hit) {
+		if(hit.gameObject.tag == "player_square") {
+			aud.PlayOneShot(coinSound);
+			Destroy(coin);
+			hit.gameObject.SendMessage("AddMoney", 1);
+		}
+		else if(hit.gameObject.tag == "enemy") {
+			Destroy(coin);
+			square = GameObject.Find("Square");
+			square.SendMessage("AddEnemyMoney", 1);
+		}
+	}
+}

@@ -1,0 +1,73 @@
+using UnityEngine;
+using System.Collections;
+
+[System.Serializable]
+public class enemy : MonoBehaviour {
+
+	public GameObject c;
+	public int count = 0;
+	public float r = 0;
+	public int move = 2;
+	public bool tried;
+	public bool paused;
+	
+	// Use this for initialization
+	public virtual void Start () {
+		count = 0;
+		paused = false;
+	}
+	
+	// Update is called once per frame
+	public virtual void Update () {
+		if(!paused) {
+			count++;
+			if (count == 4) {
+				float iX = 0.25f;
+				float iY = 0.25f;
+				float squareX = GameObject.Find("Square").transform.position.x;
+				float squareY = GameObject.Find("Square").transform.position.y;
+				if (transform.position.x > squareX) iX = -0.25f;
+				if (transform.position.y > squareY) iY = -0.25f;
+				if (Mathf.Abs(squareX - transform.position.x) > Mathf.Abs(squareY - transform.position.y)) {
+					if (move == 0) {
+						if (r != transform.position.x){
+							move = 1;
+							Vector3 stepY = transform.position;
+							stepY.y = stepY.y + 0.25f;
+							transform.position = stepY;
+						}
+					}
+					move = 0;
+					Vector3 posX = transform.position;
+					posX.x = posX.x + iX;
+					transform.position = posX;
+					r = transform.position.x;
+				}
+				else {
+					if (move == 1) {
+						if (r != transform.position.y) {
+							move = 0;
+							Vector3 stepX = transform.position;
+							stepX.x = stepX.x + 0.25f;
+							transform.position = stepX;
+						}
+					}
+					Vector3 posY = transform.position;
+					posY.y = posY.y + iY;
+					transform.position = posY;
+				}
+				count = 0;
+			}
+		}
+	}
+
+	public virtual IEnumerator wait(){
+		yield return new WaitForSeconds(5);
+	}
+
+	public virtual void OnCollisonEnter2D(Collision2D coll) {
+		print("hit");
+		if (coll.gameObject.CompareTag("player_square"))
+			print("hit wall");
+	}
+}

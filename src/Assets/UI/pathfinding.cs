@@ -1,0 +1,26 @@
+using UnityEngine;
+
+[System.Serializable]
+public class pathfinding : MonoBehaviour {
+
+	public Transform target;
+	public int moveSpeed = 2;
+	public Transform myTransform;
+	
+	public virtual void Awake () {
+		myTransform = transform;
+	}
+	
+	public virtual void Start () {
+		GameObject go = GameObject.FindWithTag("Player");
+		target = go.transform;
+	}
+	
+	public virtual void Update () {
+		float dist = Vector3.Distance(myTransform.position, target.position);
+		float dist2 = moveSpeed * Time.deltaTime;
+
+		myTransform.position = Vector3.MoveTowards(myTransform.position, 
+			target.position, dist2);
+	}
+}

@@ -1,0 +1,16 @@
+using UnityEngine;
+
+[System.Serializable]
+public class savecolor : MonoBehaviour {
+	[System.NonSerialized]
+	public static Color sqColor;
+	
+	public virtual void Awake () {
+		DontDestroyOnLoad(this);
+	}
+	
+	public virtual void Update () {
+		print("color");
+		print(sqColor);
+	}
+}
