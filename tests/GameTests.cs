@@ -213,4 +213,12 @@ public class GameTests {
 		Press("home");
 		Assert.Equal("title", Scene());
 	}
+
+	[Fact]
+	public void WinningTheLastLevelBeatsTheGame() {
+		Open("level10");
+		Hold("right", 44);
+		Press("Congratulations! You beat the game!");
+		Assert.Equal("title", Scene());
+	}
 }
