@@ -38,6 +38,10 @@ public static class Engine {
 		return objects.Where(o => o.active).ToList();
 	}
 
+	internal static List<Collider2D> Colliders() {
+		return Active().SelectMany(o => o.components.OfType<Collider2D>()).ToList();
+	}
+
 	public static void Frame() {
 		if (next != null) Load();
 		List<MonoBehaviour> fresh = Active().SelectMany(o => o.components.OfType<MonoBehaviour>()).Where(started.Add).ToList();
@@ -70,7 +74,7 @@ public static class Engine {
 
 	// Boxes are 1 x 1, centred on their objects; a pair is told only in the frame where it starts to overlap.
 	static void Collide() {
-		List<Collider2D> all = Active().SelectMany(o => o.components.OfType<Collider2D>()).ToList();
+		List<Collider2D> all = Colliders();
 		HashSet<(Collider2D, Collider2D)> now = new HashSet<(Collider2D, Collider2D)>();
 		for (int i = 0; i < all.Count; i++) {
 			for (int j = i + 1; j < all.Count; j++) {

@@ -135,11 +135,10 @@ public static class Physics2D {
 		RaycastHit2D hit = new RaycastHit2D();
 		float length = MathF.Sqrt(direction.x * direction.x + direction.y * direction.y);
 		float dx = direction.x / length, dy = direction.y / length, nearest = float.PositiveInfinity;
-		foreach (GameObject o in Engine.Active()) {
-			Vector3 c = o.transform.position;
-			Collider2D box = o.GetComponent<Collider2D>();
+		foreach (Collider2D box in Engine.Colliders()) {
+			Vector3 c = box.transform.position;
 			float near = 0, far = distance;
-			if (box == null || (layerMask & 1 << o.layer) == 0 || c.z < minDepth || c.z > maxDepth) continue;
+			if ((layerMask & 1 << box.gameObject.layer) == 0 || c.z < minDepth || c.z > maxDepth) continue;
 			if (!Slab(origin.x, dx, c.x, ref near, ref far) || !Slab(origin.y, dy, c.y, ref near, ref far) || near >= nearest) continue;
 			nearest = near;
 			hit.collider = box;
