@@ -45,10 +45,6 @@ public class GameObject : Object {
 		return components.OfType<T>().FirstOrDefault();
 	}
 
-	public Component GetComponent(Type type) {
-		return components.FirstOrDefault(type.IsInstanceOfType);
-	}
-
 	public T AddComponent<T>() where T : Component, new() {
 		T c = new T { gameObject = this };
 		components.Add(c);

@@ -16,7 +16,7 @@ public class enemybasescript : MonoBehaviour {
 
 	public virtual void makeHome(Vector3 pos){
 		// Instantiate the prefab for the cell
-		ts.cells[(int)pos.x, (int)(-pos.y)] = (GameObject)Instantiate(prefab, new Vector3(pos.x, pos.y, 0), Quaternion.identity);
+		ts.cells[(int)pos.x, (int)(-pos.y)] = Instantiate(prefab, new Vector3(pos.x, pos.y, 0), Quaternion.identity);
 		ts.cells[(int)pos.x, (int)(-pos.y)].layer = 2;
 		ts.cells[(int)pos.x, (int)(-pos.y)].tag = "enemy_base";
 	}

@@ -13,7 +13,7 @@ public class pickcolor : MonoBehaviour {
 	public savecolor colorScript;
 
 	public virtual void Start () {
-		colorScript = (savecolor) colorObj.GetComponent(typeof(savecolor));
+		colorScript = colorObj.GetComponent<savecolor>();
 	}
 
 	public virtual void Update () {}
@@ -44,7 +44,7 @@ public class pickcolor : MonoBehaviour {
 		
 		GUI.skin.button = green;
 		if(GUI.Button(new Rect(offsetX - w / 2 - 120, offsetY - h / 2 + 70, w, h), string.Empty)) {
-			savecolor.sqColor = new Color((float)145/255, (float)1,(float)165/255,1);
+			savecolor.sqColor = new Color((float)145/255, 1,(float)165/255,1);
 			SceneManager.LoadScene("level1");
 		}
 		

@@ -81,8 +81,8 @@ public class squarescript : MonoBehaviour {
 		coinCount = 0;
 		coinCount = 0;
 		myCollider2D = this.GetComponent<Collider2D>();
-		enemyScript = (enemy) enemyObj.GetComponent(typeof(enemy));
-		collectScript = (collector) collectObj.GetComponent(typeof(collector));
+		enemyScript = enemyObj.GetComponent<enemy>();
+		collectScript = collectObj.GetComponent<collector>();
 	}
 	
 	// Update is called once per frame

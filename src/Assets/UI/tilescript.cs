@@ -10,15 +10,13 @@ public class tilescript : MonoBehaviour {
 	// Use this for initialization
 	public virtual void Start () {
 		cells = new GameObject[(int)columns, (int)rows];
-		float i = 0;
-		float j = 0;
-		for (i = 0; i < columns; i += 1) {
-			for (j = 0; j < rows; j += 1) {
+		for (int i = 0; i < columns; i += 1) {
+			for (int j = 0; j < rows; j += 1) {
 				// Instantiate the prefab for the cell
-				cells[(int)i, (int)j] = (GameObject)Instantiate(prefab, new Vector3(i + 0.5f, -1 * j + -.5f, 0), Quaternion.identity);
-				cells[(int)i, (int)j].layer = 3;
-				addCollider(cells[(int)i, (int)j]);
-				cells[(int)i, (int)j].tag = "tile";
+				cells[i, j] = Instantiate(prefab, new Vector3(i + 0.5f, -1 * j + -.5f, 0), Quaternion.identity);
+				cells[i, j].layer = 3;
+				addCollider(cells[i, j]);
+				cells[i, j].tag = "tile";
 			}
 		}
 	}
