@@ -25,7 +25,7 @@ public struct Vector3 {
 		this.z = z;
 	}
 
-	public static float Distance(Vector3 a, Vector3 b) {
+	static float Distance(Vector3 a, Vector3 b) {
 		return MathF.Sqrt((a.x - b.x) * (a.x - b.x) + (a.y - b.y) * (a.y - b.y) + (a.z - b.z) * (a.z - b.z));
 	}
 

@@ -17,7 +17,6 @@ public class pathfinding : MonoBehaviour {
 	}
 	
 	public virtual void Update () {
-		float dist = Vector3.Distance(myTransform.position, target.position);
 		float dist2 = moveSpeed * Time.deltaTime;
 
 		myTransform.position = Vector3.MoveTowards(myTransform.position, 

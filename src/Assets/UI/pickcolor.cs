@@ -29,7 +29,6 @@ public class pickcolor : MonoBehaviour {
 		GUI.BeginGroup (new Rect (borderX - offsetX, borderY - offsetY, width, height));
 		int w = 50;
 		int h = 50;
-		string str = null;
 
 		GUI.skin.button = pink;
 		if(GUI.Button(new Rect(offsetX - w / 2, offsetY - h / 2 + 70, w, h), string.Empty)) {

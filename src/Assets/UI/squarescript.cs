@@ -79,7 +79,6 @@ public class squarescript : MonoBehaviour {
 		square.GetComponent<SpriteRenderer>().color = sqColor;
 
 		coinCount = 0;
-		coinCount = 0;
 		myCollider2D = this.GetComponent<Collider2D>();
 		enemyScript = enemyObj.GetComponent<enemy>();
 		collectScript = collectObj.GetComponent<collector>();
@@ -96,42 +95,39 @@ public class squarescript : MonoBehaviour {
 			raysResults = Physics2D.Raycast (pos, rayVector, 0.1f, 1 << 3, -1, 1);
 			print(mask);
 			if (raysResults.collider != null){
-				float dist = Mathf.Abs(raysResults.point.x - transform.position.x);
 				print(raysResults.point);
 			}
 			count++;
 			if(count >= 2) {
-				if(count >= 2) {
-					if(Input.GetKey("up")) {
-						lastKey = "up";
-						pos1.y = pos1.y + .25f;
-						count = 0;
-					}
-					else if(Input.GetKey("down")) {
-						lastKey = "down";
-						pos1.y = pos1.y - .25f;
-						count = 0;
-					}
-					else if(Input.GetKey("left")) {
-						lastKey = "left";
-						pos1.x = pos1.x - .25f;
-						count = 0;
-					}
-					else if(Input.GetKey("right")) {
-						lastKey = "right";
-						pos1.x = pos1.x + .25f;
-						count = 0;
-					}
-					if(pos1.x < leftWall) pos1.x = pos1.x + .25f;
-					if(pos1.x > rightWall) pos1.x = pos1.x - .25f;
-					if(pos1.y > upWall) pos1.y = pos1.y - .25f;
-					if(pos1.y < downWall) pos1.y = pos1.y + .25f;
-					if (lastKey != currKey) {
-						array.Push(pos1);
-					}
-					currKey = lastKey;
-					transform.position = pos1;
+				if(Input.GetKey("up")) {
+					lastKey = "up";
+					pos1.y = pos1.y + .25f;
+					count = 0;
 				}
+				else if(Input.GetKey("down")) {
+					lastKey = "down";
+					pos1.y = pos1.y - .25f;
+					count = 0;
+				}
+				else if(Input.GetKey("left")) {
+					lastKey = "left";
+					pos1.x = pos1.x - .25f;
+					count = 0;
+				}
+				else if(Input.GetKey("right")) {
+					lastKey = "right";
+					pos1.x = pos1.x + .25f;
+					count = 0;
+				}
+				if(pos1.x < leftWall) pos1.x = pos1.x + .25f;
+				if(pos1.x > rightWall) pos1.x = pos1.x - .25f;
+				if(pos1.y > upWall) pos1.y = pos1.y - .25f;
+				if(pos1.y < downWall) pos1.y = pos1.y + .25f;
+				if (lastKey != currKey) {
+					array.Push(pos1);
+				}
+				currKey = lastKey;
+				transform.position = pos1;
 			}
 		}
 	}
@@ -142,8 +138,6 @@ public class squarescript : MonoBehaviour {
 			print("hit enemy");
 			Vector3 startPos = transform.position;
 			startPos.x = startX;
-			transform.position = startPos;
-			startPos = transform.position;
 			startPos.y = startY;
 			transform.position = startPos;
 		}
