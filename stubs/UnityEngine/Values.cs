@@ -56,14 +56,6 @@ public struct Color {
 		this.a = a;
 	}
 
-	public static bool operator ==(Color x, Color y) {
-		return x.r == y.r && x.g == y.g && x.b == y.b && x.a == y.a;
-	}
-
-	public static bool operator !=(Color x, Color y) {
-		return !(x == y);
-	}
-
 	public override string ToString() {
 		return FormattableString.Invariant($"RGBA({r:F3}, {g:F3}, {b:F3}, {a:F3})");
 	}

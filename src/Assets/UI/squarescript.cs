@@ -61,8 +61,7 @@ public class squarescript : MonoBehaviour {
 		win = false;
 		lose = false;
 
-		if(savecolor.sqColor != null)
-			sqColor = savecolor.sqColor;
+		sqColor = savecolor.sqColor;
 
 		scene = SceneManager.GetActiveScene().name;
 		if(scene == "level1") level = 0;
