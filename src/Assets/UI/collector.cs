@@ -45,7 +45,7 @@ public class collector : MonoBehaviour {
 						if (r != transform.position.x){
 							move = 1;
 							Vector3 stepY = transform.position;
-							stepY.y = stepY.y + -0.25f;
+							stepY.y = stepY.y - 0.25f;
 							transform.position = stepY;
 						}
 					}
@@ -60,7 +60,7 @@ public class collector : MonoBehaviour {
 						if (r != transform.position.y) {
 							move = 0;
 							Vector3 stepX = transform.position;
-							stepX.x = stepX.x + -0.25f;
+							stepX.x = stepX.x - 0.25f;
 							transform.position = stepX;
 						}
 					}

@@ -54,7 +54,7 @@ public class squarescript : MonoBehaviour {
 	
 	public virtual void Start () {
 		started = false;
-		gui_money.text = "Coins to win: " + (coinGoal).ToString();
+		gui_money.text = "Coins to win: " + coinGoal.ToString();
 		currKey = "start";
 		count = 0;
 		cells = new GameObject[columns, rows];

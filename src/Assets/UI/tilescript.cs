@@ -13,7 +13,7 @@ public class tilescript : MonoBehaviour {
 		for (int i = 0; i < columns; i += 1) {
 			for (int j = 0; j < rows; j += 1) {
 				// Instantiate the prefab for the cell
-				cells[i, j] = Instantiate(prefab, new Vector3(i + 0.5f, -1 * j + -.5f, 0), Quaternion.identity);
+				cells[i, j] = Instantiate(prefab, new Vector3(i + 0.5f, -j - .5f, 0), Quaternion.identity);
 				cells[i, j].layer = 3;
 				addCollider(cells[i, j]);
 				cells[i, j].tag = "tile";
