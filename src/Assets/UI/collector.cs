@@ -25,22 +25,22 @@ public class collector : MonoBehaviour {
 				float iY = 0.25f;
 				GameObject[] coins = GameObject.FindGameObjectsWithTag("coin");
 				double lowestDist = double.PositiveInfinity;
-				float squareX = 0f;
-				float squareY = 0f;
+				float targetX = 0f;
+				float targetY = 0f;
 				GameObject target = null;
 				for (int i = 0; i < coins.Length; i++){
-					float c = ((coins[i].transform.position.x - transform.position.x) * (coins[i].transform.position.x - transform.position.x) +
+					float dist = ((coins[i].transform.position.x - transform.position.x) * (coins[i].transform.position.x - transform.position.x) +
 						(coins[i].transform.position.y - transform.position.y) * (coins[i].transform.position.y - transform.position.y));
-					if (c < lowestDist) {
-						lowestDist = c;
+					if (dist < lowestDist) {
+						lowestDist = dist;
 						target = coins[i];
 					}
-					squareX = target.transform.position.x;
-					squareY = target.transform.position.y;
+					targetX = target.transform.position.x;
+					targetY = target.transform.position.y;
 				}
-				if (transform.position.x > squareX) iX = -0.25f;
-				if (transform.position.y > squareY) iY = -0.25f;
-				if (Mathf.Abs(squareX - transform.position.x) > Mathf.Abs(squareY - transform.position.y)) {
+				if (transform.position.x > targetX) iX = -0.25f;
+				if (transform.position.y > targetY) iY = -0.25f;
+				if (Mathf.Abs(targetX - transform.position.x) > Mathf.Abs(targetY - transform.position.y)) {
 					if (move == 0) {
 						if (r != transform.position.x){
 							move = 1;

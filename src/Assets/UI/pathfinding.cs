@@ -17,9 +17,9 @@ public class pathfinding : MonoBehaviour {
 	}
 	
 	public virtual void Update () {
-		float dist2 = moveSpeed * Time.deltaTime;
+		float step = moveSpeed * Time.deltaTime;
 
 		myTransform.position = Vector3.MoveTowards(myTransform.position, 
-			target.position, dist2);
+			target.position, step);
 	}
 }
