@@ -2,7 +2,6 @@ using UnityEngine;
 
 [System.Serializable]
 public class savecolor : MonoBehaviour {
-	[System.NonSerialized]
 	public static Color sqColor;
 	
 	public virtual void Awake () {

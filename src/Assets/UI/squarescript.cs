@@ -30,7 +30,6 @@ public class squarescript : MonoBehaviour {
 	public bool win;
 	public bool lose;
 	public int level;
-	[System.NonSerialized]
 	public static string[] levArr = {"level1", "level2", "level3", "level4", "level5", "level6",
 		"level7", "level8", "level9", "level10"};
 	public string scene;
